@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// Turns on the arrow on the bus when the player enters.
+/// </summary>
+public class Rotation : MonoBehaviour {
+
+    public GameObject bus;
+    
+    private void OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject.tag == "Player")
+        {
+            bus.GetComponent<arrow>().enabled = true;
+            
+        }
+    }
+}
