@@ -24,7 +24,7 @@ public class Effect : MonoBehaviour {
             // Both vehicles need these components, or GetComponent returns null and the call
             // throws.
             bus.GetComponent<PlayerAI>().enabled = false;
-            truck.GetComponent<forTruckControl>().enabled = false;
+            truck.GetComponent<CarControls>().enabled = false;
             sound.SetActive(true);
             bomb.SetActive(true);
             music.SetActive(false);

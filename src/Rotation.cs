@@ -11,7 +11,7 @@ public class Rotation : MonoBehaviour {
     {
         if (other.gameObject.tag == "Player")
         {
-            bus.GetComponent<arrow>().enabled = true;
+            bus.GetComponent<BusControl>().enabled = true;
             
         }
     }

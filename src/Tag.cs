@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Turns on YourScript on play when an Enemy enters.
+/// Turns on Myscript on play when an Enemy enters.
 /// </summary>
 public class Tag : MonoBehaviour {
 
@@ -12,8 +12,8 @@ public class Tag : MonoBehaviour {
         if (other.gameObject.tag == "Enemy")
         {
             Debug.Log("kamran bhai");
-            // play needs a YourScript component or this throws.
-            play.GetComponent<YourScript>().enabled = true;
+            // play needs a Myscript component or this throws.
+            play.GetComponent<Myscript>().enabled = true;
         }
     }
 
