@@ -162,6 +162,8 @@ public class MainMenu : MonoBehaviour {
 
     public void level_unlocker(int level_number)
     {
+        PlayerPrefs.SetInt("CompleteLevel", level_number);
+        PlayerPrefs.SetInt("Activelevels", level_number);
     }
 
 

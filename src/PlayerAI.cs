@@ -36,9 +36,8 @@ public class PlayerAI : MonoBehaviour {
             Vector3 destination = (targetWp.position - transform.position).normalized;
             Vector3 direction = targetWp.position - transform.position;
             Quaternion rotation = Quaternion.LookRotation(direction);
-            // Translate uses local space, so the world direction is turned by the object's own
-            // rotation.
-            transform.Translate(destination * moveS * Time.deltaTime);
+            // Translate in world space, so the bus heads for the waypoint whatever its own rotation.
+            transform.Translate(destination * moveS * Time.deltaTime, Space.World);
         }
         else
         {
