@@ -116,7 +116,6 @@ namespace UnityEngine
     {
         public Vector3 position;
         public Quaternion rotation = Quaternion.identity;
-        public Transform parent { get; private set; }
         readonly List<Transform> children = new List<Transform>();
 
         public int childCount { get { return children.Count; } }
@@ -127,10 +126,9 @@ namespace UnityEngine
             return children[index];
         }
 
-        public void SetParent(Transform newParent)
+        public void SetParent(Transform parent)
         {
-            parent = newParent;
-            newParent.children.Add(this);
+            parent.children.Add(this);
         }
 
         public void Translate(float x, float y, float z)
