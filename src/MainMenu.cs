@@ -34,7 +34,6 @@ public class MainMenu : MonoBehaviour {
     {
         // playing is static, so it keeps its value across scene loads.
         Debug.Log("MainMenu.playing " + playing);
-            // With ads unlocked none of the panel routing below runs.
             if (PlayerPrefs.GetInt("ADSUNLOCK") == 0)
             {
                 // Before this date a native banner is used; the other banner kind is removed in
@@ -53,6 +52,7 @@ public class MainMenu : MonoBehaviour {
                 }
                 
                 Debug.Log(" kyun ni hua remove "); 
+            }
                
                 // When coming back from a level, the page with the saved active level opens: up to
                 // 7 on the first, 8 to 14 on the second, above 14 on the third.
@@ -76,8 +76,6 @@ public class MainMenu : MonoBehaviour {
                     menu_panel.SetActive(true);
                     playing = true;
                 }
-
-            }
     }
     /// <summary>
     /// Saves the chosen level for LevelHandler to read in the levels scene, then loads that scene.

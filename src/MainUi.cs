@@ -104,6 +104,7 @@ public class MainUi : MonoBehaviour {
         admob.Admob.Instance().removeNativeBanner("Native1");
         MainMenu.playing = false;
         Time.timeScale = 1;
+        AudioListener.pause = false;
        
         Debug.Log("MainMenu.playing " + MainMenu.playing);
         SceneManager.LoadScene("Loading");

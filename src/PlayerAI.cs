@@ -36,7 +36,8 @@ public class PlayerAI : MonoBehaviour {
             Vector3 destination = (targetWp.position - transform.position).normalized;
             Vector3 direction = targetWp.position - transform.position;
             Quaternion rotation = Quaternion.LookRotation(direction);
-            // Translate in world space, so the bus heads for the waypoint whatever its own rotation.
+            transform.rotation = rotation;
+            // The bus faces the waypoint and moves toward it in world space.
             transform.Translate(destination * moveS * Time.deltaTime, Space.World);
         }
         else

@@ -54,9 +54,10 @@ public class LevelTests : GameTest
     [Fact]
     public void HomeGoesThroughLoadingToTheMainPanel()
     {
-        var printed = Play("click MainUi.homePanel");
+        var printed = Play("click MainUi.onPauseClick\nclick MainUi.homePanel");
         Assert.Contains("ad: banner defaultBanner removed\nad: native banner Native1 removed", printed);
         Assert.False(MainMenu.playing);
+        Assert.False(AudioListener.pause);
         Assert.Contains("scene Loading\nscene MainMenu", Play("wait 0.1"));
         Assert.Equal("on", States("menu_panel"));
     }
@@ -85,7 +86,7 @@ public class LevelTests : GameTest
         AssertFacing(camera, new Vector3(0, 0, 8));
     }
 
-    /// <summary>The bus starts turned away from its first waypoint, reaches each and loops.</summary>
+    /// <summary>The bus starts turned away from its first waypoint, faces and reaches each, and loops.</summary>
     [Fact]
     public void AiBusDrivesToEachWaypointAndLoops()
     {
@@ -102,6 +103,8 @@ public class LevelTests : GameTest
                 Assert.InRange(Vector3.Distance(ai.transform.position, ai.wayPoints[target].position), 0, 1);
                 reached.Add(target);
             }
+            else
+                AssertFacing(ai.transform, ai.targetWp.position);
         }
         Assert.Equal(new[] { 0, 1, 2, 3, 0 }, reached);
     }
