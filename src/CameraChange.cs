@@ -13,7 +13,7 @@ public class CameraChange : MonoBehaviour {
     public GameObject maincam2;
     public GameObject Sittingpassengers;
     public GameObject Sittingpassengers3;
-    int camera;
+    int cameraStep;
     // Use this for initialization
     void Start () {
 		
@@ -27,8 +27,8 @@ public class CameraChange : MonoBehaviour {
     {
         // The counter runs 1 to 5 and is reset to 0 at step 5, so the sixth call starts the loop
         // again at the front view.
-        camera++;
-        if(camera==1)
+        cameraStep++;
+        if(cameraStep==1)
         {
              
             frontCam.SetActive(true);
@@ -39,34 +39,34 @@ public class CameraChange : MonoBehaviour {
             maincam.SetActive(false);
             maincam2.SetActive(false);
         }
-        if(camera==2)
+        if(cameraStep==2)
         {
             upperCam.SetActive(true);
             frontCam.SetActive(false);
             Sittingpassengers.SetActive(false);
             Sittingpassengers3.SetActive(false);
         }
-        if(camera==3)
+        if(cameraStep==3)
         {
             passengerCam.SetActive(true);
             Sittingpassengers.SetActive(true);
             Sittingpassengers3.SetActive(true);
             upperCam.SetActive(false);
         }
-        if(camera==4)
+        if(cameraStep==4)
         {
             drivingCam.SetActive(true);
             passengerCam.SetActive(false);
             Sittingpassengers.SetActive(false);
             Sittingpassengers3.SetActive(false);
         }
-        if(camera ==5)
+        if(cameraStep ==5)
         {
             maincam.SetActive(true);
             maincam2.SetActive(true);
             drivingCam.SetActive(false);
             // The main cameras are back on here, matching the state before the first call.
-            camera = 0;
+            cameraStep = 0;
         }
     }
 }
