@@ -33,12 +33,10 @@ public class PlayerAI : MonoBehaviour {
         // Within 1 unit the next waypoint becomes the target.
         if (distance > 1f)
         {
-            Vector3 destination = (targetWp.position - transform.position).normalized;
             Vector3 direction = targetWp.position - transform.position;
-            Quaternion rotation = Quaternion.LookRotation(direction);
-            transform.rotation = rotation;
+            transform.rotation = Quaternion.LookRotation(direction);
             // The bus faces the waypoint and moves toward it in world space.
-            transform.Translate(destination * moveS * Time.deltaTime, Space.World);
+            transform.Translate(direction.normalized * moveS * Time.deltaTime, Space.World);
         }
         else
         {
