@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Turns on the arrow on the bus when the player enters.
+/// Turns on BusControl on the bus when the player enters.
 /// </summary>
 public class Rotation : MonoBehaviour {
 
