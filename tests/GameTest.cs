@@ -1,5 +1,5 @@
 // The base of the tests: each test starts the game afresh through the host and plays it through
-// the host's input, as a player would (see ../shared/JOBS.md).
+// the host's input, as a player would.
 using System;
 using System.IO;
 using System.Linq;

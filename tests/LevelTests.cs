@@ -1,4 +1,4 @@
-// Jobs 9 to 11 and 13 to 27 of ../shared/JOBS.md: what happens in the "levels" scene.
+// What happens in the "levels" scene.
 using System.Collections.Generic;
 using System.Linq;
 using Heyzap;

@@ -1,4 +1,4 @@
-// Jobs 1 to 8 and 12 of ../shared/JOBS.md: the main menu and the way back to it.
+// The main menu and the way back to it.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -99,7 +99,7 @@ public class MenuTests : GameTest
         Assert.Equal("SoundOnSprite", button.sprite.name);
     }
 
-    /// <summary>Job 12, with MainMenu.Start's page on each side of 7/8 and 14/15.</summary>
+    /// <summary>Next from a level, with MainMenu.Start's page on each side of 7/8 and 14/15.</summary>
     [Theory]
     [InlineData(7, "levelsPanel")]
     [InlineData(8, "levelsPanels2")]
